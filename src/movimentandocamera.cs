@@ -9,7 +9,7 @@ public class movimentandocamera : MonoBehaviour
     public float movimentoY = 10;
     public bool zoom = true;
     public float velocidadeZoom = 0.05f;
-    private float zoomOut;
+    private float zoomOut = 20f;
     private float zoomIn = 10f;
     private Camera _camera;
     public bool invertMoviX;

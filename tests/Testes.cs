@@ -95,4 +95,12 @@ public class Testes
     {
         Assert.Equal("camera -2.5 5 10", Joga("toque 100 100 30 -60")[1]);
     }
+
+    [Fact]
+    public void PincarMudaOZoom()
+    {
+        var linhas = Joga("toque 50 0 50 0 250 0 -50 0", "toque 0 0 -50 0 300 0 50 0");
+        Assert.Equal("camera 0 0 15", linhas[1]);
+        Assert.Equal("camera 0 0 10", linhas[2]);
+    }
 }
