@@ -50,7 +50,7 @@ public static class Jogador
     static void Chama(object alvo, string metodo) =>
         alvo.GetType().GetMethod(metodo, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(alvo, null);
 
-    public static string Executa(string linha)
+    static string Executa(string linha)
     {
         var partes = linha.Split(' ');
         if (partes[0] == "toque")
