@@ -94,7 +94,7 @@ public class Control : MonoBehaviour
     public void Carregar()
     {
          pgAtual = PlayerPrefs.GetInt("pgAtual");
-         cenaAtual = PlayerPrefs.GetString("cenaAtual");
+         cenaAtual = PlayerPrefs.GetString("cenaAtual", "cena0");
          SceneManager.LoadScene(cenaAtual);
     }
     

@@ -90,7 +90,7 @@ namespace UnityEngine
         public static void SetInt(string key, int value) => Write(key, value.ToString());
         public static int GetInt(string key) => int.Parse(Read().GetValueOrDefault(key, "0"));
         public static void SetString(string key, string value) => Write(key, value);
-        public static string GetString(string key) => Read().GetValueOrDefault(key, "");
+        public static string GetString(string key, string defaultValue = "") => Read().GetValueOrDefault(key, defaultValue);
     }
 }
 
