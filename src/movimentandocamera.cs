@@ -39,9 +39,9 @@ public class movimentandocamera : MonoBehaviour
                 float xMoveDelta = myTouches[0].deltaPosition.x * movimentoX * Time.deltaTime;
                 // By default the camera moves against the finger, so the picture follows the
                 // finger. The invert flags keep the raw direction.
-                xMoveDelta = invertMoviX ? xMoveDelta : xMoveDelta *= -1f;
+                xMoveDelta = invertMoviX ? xMoveDelta : -xMoveDelta;
                 float yMoveDelta = myTouches[0].deltaPosition.y * movimentoY * Time.deltaTime;
-                yMoveDelta = invertMoviY ? yMoveDelta : yMoveDelta *= -1f;
+                yMoveDelta = invertMoviY ? yMoveDelta : -yMoveDelta;
                 _camera.transform.position += new Vector3( xMoveDelta,yMoveDelta,0);
             }
             //Zoom in-Out //
