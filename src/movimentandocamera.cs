@@ -52,12 +52,12 @@ public class movimentandocamera : MonoBehaviour
 
                 // These are the positions one frame earlier. Pinching inward makes delta positive
                 // and grows the size: going from 300 to 200 px at 0.05 adds 5.
-                Vector2 pp = firstTouch.position - firstTouch.deltaPosition;
-                Vector2 dp = secondTouch.position - secondTouch.deltaPosition;
+                Vector2 firstPrevPos = firstTouch.position - firstTouch.deltaPosition;
+                Vector2 secondPrevPos = secondTouch.position - secondTouch.deltaPosition;
 
-                float magnituteDelta = (pp - dp).magnitude;
-                float magnituteposition = (firstTouch.position - secondTouch.position).magnitude;
-                float delta = magnituteDelta - magnituteposition;
+                float prevDistance = (firstPrevPos - secondPrevPos).magnitude;
+                float distance = (firstTouch.position - secondTouch.position).magnitude;
+                float delta = prevDistance - distance;
                 _camera.orthographicSize += delta * velocidadeZoom;
                 _camera.orthographicSize = Mathf.Clamp(_camera.orthographicSize, zoomIn, zoomOut);
             }
